@@ -3,6 +3,7 @@ using Extensibility;
 using EnvDTE;
 using EnvDTE80;
 using System.Windows.Forms;
+using Microsoft.VisualStudio.CommandBars;
 
 namespace RegexFindAndReplace
 {
@@ -27,6 +28,39 @@ namespace RegexFindAndReplace
         #endregion
 
         #region IDTExtensibility2 Members
+
+        public void OnConnection(object application, ext_ConnectMode connectMode, object addInInst, ref Array custom)
+        {
+            applicationObject = (DTE2)application;
+            addInInstance = (AddIn)addInInst;
+
+            // The IDE sets the add-in's UI up once: the named command, whose full name the IDE
+            // prefixes with the add-in's ProgID, and its item on the Tools menu.
+            if (connectMode == ext_ConnectMode.ext_cm_UISetup)
+            {
+                object[] contextGUIDS = new object[] { };
+                Commands2 commands = (Commands2)applicationObject.Commands;
+                CommandBar menuBarCommandBar = ((CommandBars)applicationObject.CommandBars)["MenuBar"];
+                CommandBarPopup toolsPopup = (CommandBarPopup)menuBarCommandBar.Controls["Tools"];
+
+                try
+                {
+                    Command command = commands.AddNamedCommand2(addInInstance, "RegexFindAndReplace", "Regex Find and Replace",
+                        "Find and replace with regular expressions", true, 59, ref contextGUIDS,
+                        (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled,
+                        (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
+
+                    if ((command != null) && (toolsPopup != null))
+                    {
+                        command.AddControl(toolsPopup.CommandBar, 1);
+                    }
+                }
+                catch (ArgumentException)
+                {
+                    // The IDE already holds the command from an earlier setup.
+                }
+            }
+        }
 
         public void OnDisconnection(ext_DisconnectMode disconnectMode, ref Array custom)
         {
@@ -112,7 +146,7 @@ namespace RegexFindAndReplace
         public IntPtr Handle
         {
             // The handle is read again on every access rather than stored.
-            get { return new IntPtr(application.MainWindow.HWnd); }
+            get { return application.MainWindow.HWnd; }
         }
 
         #endregion

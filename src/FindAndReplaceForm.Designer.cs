@@ -400,6 +400,7 @@ namespace RegexFindAndReplace
 			this.lookaroundAssertionsToolStripMenuItem.Name = "lookaroundAssertionsToolStripMenuItem";
 			this.lookaroundAssertionsToolStripMenuItem.Size = new System.Drawing.Size(246, 22);
 			this.lookaroundAssertionsToolStripMenuItem.Text = "Lookaround assertions";
+			this.lookaroundAssertionsToolStripMenuItem.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.HandleRegexHelpContextMenuStripItemClicked);
 			// 
 			// positiveLookaheadToolStripMenuItem
 			// 

@@ -319,9 +319,9 @@ namespace RegexFindAndReplace
 				// those sorted after it are processed first. Here, though, the list is reversed
 				// and then iterated directly, not pushed onto a stack, so the processing order is
 				// the reverse of the rotated list.
-				if ( applicationObject.ActiveSolutionProjects.Length > 0 )
+				if ( ( ( Array )applicationObject.ActiveSolutionProjects ).Length > 0 )
 				{
-					project = ( Project )( applicationObject.ActiveSolutionProjects.GetValue( 0 ) );
+					project = ( Project )( ( ( Array )applicationObject.ActiveSolutionProjects ).GetValue( 0 ) );
 					if ( ( project != null ) && projects.Contains( project ) )
 					{
 						activeProjectIndex = projects.IndexOf( project );
