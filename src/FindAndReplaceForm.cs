@@ -1026,6 +1026,10 @@ namespace RegexFindAndReplace
 					scope = this.applicationObject.ActiveDocument.FullName;
 					break;
 
+				case "Selection":
+					scope = this.finderAndReplacer.GetTextSelection();
+					break;
+
 				case "All Open Documents":
 					scope = "All Open Documents";
 					break;

@@ -299,6 +299,14 @@ namespace RegexFindAndReplace
 			{
 				ProcessAllInProject( ( scope as Project ), replace );
 			}
+			else if ( replace && ( scope is TextSelection ) )
+			{
+				// Only the selected text is replaced, through the editor, with the same expansion
+				// as ReplaceAllInFile; the new text stays selected.
+				fileSource = ( ( TextSelection )scope ).Text;
+				replaceAllRegex = new Regex( pattern, regexOptions );
+				( ( TextSelection )scope ).Insert( replaceAllRegex.Replace( fileSource, ReplaceAllMatchEvaluator ), ( int )vsInsertFlags.vsInsertFlagsContainNewText );
+			}
 			else if ( File.Exists( scope.ToString() ) )
 			{
 				if ( replace == true )

@@ -69,7 +69,8 @@ namespace VisualStudio
 
 	/// <summary>
 	/// The selection of a document's editor (TextSelection): its anchor is the start of the
-	/// text box's selection, its active point the end.
+	/// text box's selection, its active point the end. Its length is read from the selected
+	/// text, since Mono's text box miscounts it across line breaks.
 	/// </summary>
 	public class EditorSelection : ComObject
 	{
@@ -88,7 +89,7 @@ namespace VisualStudio
 
 		public bool IsEmpty
 		{
-			get { return editor.SelectionLength == 0; }
+			get { return editor.SelectedText.Length == 0; }
 		}
 
 		public EditorPoint AnchorPoint
@@ -98,7 +99,7 @@ namespace VisualStudio
 
 		public EditorPoint ActivePoint
 		{
-			get { return new EditorPoint( editor, editor.SelectionStart + editor.SelectionLength ); }
+			get { return new EditorPoint( editor, editor.SelectionStart + editor.SelectedText.Length ); }
 		}
 
 		public EditorPoint TopPoint
@@ -118,7 +119,7 @@ namespace VisualStudio
 
 		public void Cancel()
 		{
-			editor.Select( editor.SelectionStart + editor.SelectionLength, 0 );
+			editor.Select( editor.SelectionStart + editor.SelectedText.Length, 0 );
 		}
 
 		/// <summary>
@@ -129,7 +130,7 @@ namespace VisualStudio
 		{
 			int		start = editor.SelectionStart;
 
-			editor.Text = editor.Text.Substring( 0, start ) + text + editor.Text.Substring( start + editor.SelectionLength );
+			editor.Text = editor.Text.Substring( 0, start ) + text + editor.Text.Substring( start + editor.SelectedText.Length );
 
 			if ( ( flags & ( int )vsInsertFlags.vsInsertFlagsContainNewText ) != 0 )
 			{

@@ -37,5 +37,76 @@ namespace RegexFindAndReplace.Tests
 				Assert.True( session.Ide.StatusBar.Highlighted );
 			}
 		}
+
+		[Fact]
+		public void ReplaceExpandsTheReplacementAndSelectsTheNextMatch()
+		{
+			using ( Session session = StartOn( "cat cot cut" ) )
+			{
+				session.Find( "c(?<vowel>[ou])t", "Current Document" );
+				session.Get<TextBox>( "replacementTextBox" ).Text = "[$1${vowel}$&]";
+
+				session.Click( "findNextButton" );
+				Assert.Equal( "cot", session.Selected );
+				session.Click( "replaceButton" );
+
+				Assert.Equal( "cat [oocot] cut", session.Editor( "doc.txt" ).Text );
+				Assert.Equal( "cut", session.Selected );
+				Assert.Equal( 12, session.Editor( "doc.txt" ).SelectionStart );
+			}
+		}
+
+		[Fact]
+		public void ZeroWidthMatchesDoNotHoldFindNextOnOneSpot()
+		{
+			using ( Session session = StartOn( "ab\ncd\nef" ) )
+			{
+				TextBox editor = session.Editor( "doc.txt" );
+
+				session.Find( "^", "Current Document" );
+				session.Get<CheckBox>( "multilineCheckBox" ).Checked = true;
+
+				session.Click( "findNextButton" );
+				Assert.Equal( 0, editor.SelectionStart );
+				session.Click( "findNextButton" );
+				Assert.Equal( 3, editor.SelectionStart );
+				session.Click( "findNextButton" );
+				Assert.Equal( 6, editor.SelectionStart );
+			}
+		}
+
+		[Fact]
+		public void PatternFoundNowhereSelectsNothingAndSaysSo()
+		{
+			using ( Session session = StartOn( "abc" ) )
+			{
+				session.Find( "x+", "Current Document" );
+				session.Click( "findNextButton" );
+
+				Assert.Equal( "", session.Selected );
+				Assert.Equal( "The specified text was not found.", session.Status );
+				Assert.True( session.Ide.StatusBar.Highlighted );
+			}
+		}
+
+		[Fact]
+		public void ReplaceAllInSelectionChangesOnlyTheSelectedText()
+		{
+			using ( Session session = new Session() )
+			{
+				session.Write( "doc.txt", "cat cat cat" );
+				session.Start( "doc.txt" );
+				session.Editor( "doc.txt" ).Select( 4, 7 );
+				session.OpenDialog();
+
+				Assert.Equal( "Selection", session.Get<ComboBox>( "lookInComboBox" ).Text );
+				session.Get<RichTextBox>( "regexTextBox" ).Text = "c(a)t";
+				session.Get<TextBox>( "replacementTextBox" ).Text = "d$1g";
+				session.Click( "replaceAllButton" );
+
+				Assert.Equal( "cat dag dag", session.Editor( "doc.txt" ).Text );
+				Assert.Equal( "cat cat cat", System.IO.File.ReadAllText( System.IO.Path.Combine( session.Folder, "doc.txt" ) ) );
+			}
+		}
 	}
 }

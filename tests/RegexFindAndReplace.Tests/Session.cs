@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -23,10 +24,15 @@ namespace RegexFindAndReplace.Tests
 		public Ide					Ide;
 		public FindAndReplaceForm	Dialog;
 
+		private readonly Timer		messageBoxes = new Timer { Interval = 50 };
+		private string				message;
+
 		public Session()
 		{
 			Directory.CreateDirectory( Folder );
 			Environment.SetEnvironmentVariable( "XDG_CONFIG_HOME", Path.Combine( Folder, "config" ) );
+			messageBoxes.Tick += AnswerMessageBoxes;
+			messageBoxes.Start();
 		}
 
 		public string Write( string relativePath, string text )
@@ -39,6 +45,11 @@ namespace RegexFindAndReplace.Tests
 		}
 
 		public Session Start( params string[] args )
+		{
+			return Start( ( IEnumerable<string> )args );
+		}
+
+		public Session Start( IEnumerable<string> args )
 		{
 			Ide = VisualStudio.Program.Start( args.Select( a => Path.Combine( Folder, a ) ).ToArray() );
 			Ide.MainForm.Show();
@@ -84,27 +95,31 @@ namespace RegexFindAndReplace.Tests
 		}
 
 		/// <summary>
-		/// Runs an action that shows a message box, answers the box, and returns its message.
+		/// Runs an action that shows a message box, and returns its message.
 		/// </summary>
 		public string AnswerMessageBox( Action action )
 		{
-			string		message = null;
-			Timer		timer = new Timer { Interval = 50 };
+			string		shown;
 
-			timer.Tick += delegate
-			{
-				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault( f => f.GetType().Name == "MessageBoxForm" );
-
-				if ( box != null )
-				{
-					message = ( string )box.GetType().GetField( "msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( box );
-					box.Close();
-				}
-			};
-			timer.Start();
 			action();
-			timer.Dispose();
-			return message;
+			shown = message;
+			message = null;
+			return shown;
+		}
+
+		/// <summary>
+		/// Answers each message box as it is shown, keeping its message; one that no test asked
+		/// for fails the test when the session ends, rather than waiting for a hand.
+		/// </summary>
+		private void AnswerMessageBoxes( object sender, EventArgs e )
+		{
+			Form		box = Application.OpenForms.Cast<Form>().FirstOrDefault( f => f.GetType().Name == "MessageBoxForm" );
+
+			if ( box != null )
+			{
+				message = ( string )box.GetType().GetField( "msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( box );
+				box.Close();
+			}
 		}
 
 		public void Mode( string menuItemName )
@@ -151,7 +166,13 @@ namespace RegexFindAndReplace.Tests
 			}
 
 			Application.DoEvents();
+			messageBoxes.Dispose();
 			Directory.Delete( Folder, true );
+
+			if ( message != null )
+			{
+				throw new InvalidOperationException( "Unexpected message box: " + message );
+			}
 		}
 	}
 }
