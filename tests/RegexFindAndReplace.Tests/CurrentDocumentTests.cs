@@ -46,8 +46,10 @@ namespace RegexFindAndReplace.Tests
 				session.Find( "c(?<vowel>[ou])t", "Current Document" );
 				session.Get<TextBox>( "replacementTextBox" ).Text = "[$1${vowel}$&]";
 
-				session.Click( "findNextButton" );
+				// With no match found yet, Replace only finds.
+				session.Click( "replaceButton" );
 				Assert.Equal( "cot", session.Selected );
+				Assert.Equal( "cat cot cut", session.Editor( "doc.txt" ).Text );
 				session.Click( "replaceButton" );
 
 				Assert.Equal( "cat [oocot] cut", session.Editor( "doc.txt" ).Text );

@@ -34,6 +34,9 @@ namespace RegexFindAndReplace.Tests
 				CollapsibleGroupBox		groupBox = session.Get<CollapsibleGroupBox>( "regexOptionsGroupBox" );
 				int						fullHeight = groupBox.Height, dialogHeight = session.Dialog.ClientSize.Height;
 
+				Session.ClickAt( groupBox, new Point( 20, groupBox.Font.Height / 2 ) );
+				Assert.False( groupBox.IsCollapsed );
+
 				ClickCollapseBox( groupBox );
 				Assert.True( groupBox.IsCollapsed );
 				Assert.True( groupBox.Height < fullHeight / 2 );

@@ -17,10 +17,12 @@ namespace RegexFindAndReplace.Tests
 
 				session.Get<CheckBox>( "ignoreCaseCheckBox" ).Checked = true;
 				session.Get<CheckBox>( "multilineCheckBox" ).Checked = true;
-				session.Find( "one", "Current Document" );
-				session.Click( "findNextButton" );
-				session.Find( "t\r\n wo ", "Current Document" );
-				session.Click( "findNextButton" );
+				// A repeated pattern moves to the top of the history instead of standing twice.
+				foreach ( string pattern in new[] { "t\r\n wo ", "one", "t\r\n wo " } )
+				{
+					session.Find( pattern, "Current Document" );
+					session.Click( "findNextButton" );
+				}
 
 				// The form keeps the selected regex only when it is picked from the history.
 				session.Get<ComboBox>( "regexComboBox" ).SelectedIndex = 0;
