@@ -21,6 +21,10 @@ namespace RegexFindAndReplace.Tests
 
 				session.OpenDialog();
 				Assert.Single( Application.OpenForms.OfType<FindAndReplaceForm>() );
+
+				// Set up again, the add-in finds its command already there.
+				session.Ide.Connect( new Connect() );
+				Assert.Equal( 1, session.Ide.ToolsMenu.DropDownItems.Count );
 			}
 		}
 	}
