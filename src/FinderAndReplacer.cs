@@ -18,9 +18,10 @@ namespace RegexFindAndReplace
 		private string			pattern = String.Empty;
 		private RegexOptions	regexOptions = RegexOptions.None;
 
-		// The match last found, and the text index where the current pass began (-1 between
-		// passes).
+		// The match last found, the document's text as the latest search read it, and the text
+		// index where the current pass began (-1 between passes).
 		private Match			latestMatch = null;
+		private string			latestSearchText = String.Empty;
 		private int				latestFindStartPosition = -1;
 		#endregion
 
@@ -99,11 +100,11 @@ namespace RegexFindAndReplace
 
 		public void SelectMatchedText()
 		{
-			TextDocument	textDocument = GetTextDocument();
-			string			text = GetText( textDocument );
+			TextSelection	selection = GetTextSelection();
 
-			MoveToIndex( textDocument.Selection, text, latestMatch.Index, false );
-			MoveToIndex( textDocument.Selection, text, latestMatch.Index + latestMatch.Length, true );
+			// The match was just found in the text the search read, so it is not read again.
+			MoveToIndex( selection, latestSearchText, latestMatch.Index, false );
+			MoveToIndex( selection, latestSearchText, latestMatch.Index + latestMatch.Length, true );
 		}
 
 		public void ResetLatestFindStartPosition()
@@ -200,7 +201,7 @@ namespace RegexFindAndReplace
 				return Match.Empty;
 			}
 
-			text = GetText( textDocument );
+			text = latestSearchText = GetText( textDocument );
 			startIndex = GetIndex( textDocument, textDocument.Selection.BottomPoint );
 
 			if ( latestFindStartPosition == -1 )
