@@ -806,6 +806,7 @@ namespace RegexFindAndReplace
 			{
 				this.lookInComboBox.Width = this.regexComboBox.Width;
 
+				this.includeSubDirectoriesPanel.Visible = true;
 				this.standardButtonsPanel.Visible = true;
 				this.skipFileButton.Visible = true;
 
@@ -1348,6 +1349,7 @@ namespace RegexFindAndReplace
 					this.includeSubDirectoriesCheckBox.Enabled = true;
 
 					this.regexOptionsPanel.Top = this.includeSubDirectoriesPanel.Bottom;
+					this.fileTypesPanel.Top = this.regexOptionsPanel.Bottom;
 					this.resultOptionsPanel.Top = this.fileTypesPanel.Bottom;
 					this.standardButtonsPanel.Top = this.resultOptionsPanel.Bottom;
 				}

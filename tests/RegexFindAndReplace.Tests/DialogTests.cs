@@ -46,6 +46,14 @@ namespace RegexFindAndReplace.Tests
 				Assert.False( groupBox.IsCollapsed );
 				Assert.Equal( fullHeight, groupBox.Height );
 				Assert.Equal( dialogHeight, session.Dialog.ClientSize.Height );
+
+				// With a folder in Look in, the file types come right under the folded group.
+				session.Mode( "findAndReplaceInFilesToolStripMenuItem" );
+				session.Find( "text", session.Folder );
+				dialogHeight = session.Dialog.ClientSize.Height;
+				ClickCollapseBox( groupBox );
+				Assert.Equal( session.Get<Panel>( "regexOptionsPanel" ).Bottom, session.Get<Panel>( "fileTypesPanel" ).Top );
+				Assert.Equal( dialogHeight - ( fullHeight - groupBox.Height ), session.Dialog.ClientSize.Height );
 			}
 		}
 
@@ -85,6 +93,9 @@ namespace RegexFindAndReplace.Tests
 				session.Mode( "standardFindAndReplaceToolStripMenuItem" );
 				Assert.False( session.Get<Panel>( "resultOptionsPanel" ).Visible );
 				Assert.Equal( session.Get<Panel>( "standardButtonsPanel" ).Bottom, session.Dialog.ClientSize.Height );
+
+				session.Mode( "regexReplaceInFilesToolStripMenuItem" );
+				Assert.True( session.Get<Panel>( "includeSubDirectoriesPanel" ).Visible );
 			}
 		}
 
