@@ -107,7 +107,7 @@ namespace RegexFindAndReplace
 
             if (matchContextStartIndex == 0)
             {
-                matchContextString = source.Substring(0, matchContextEndIndex - matchContextStartIndex);
+                matchContextString = source.Substring(0, matchContextEndIndex - matchContextStartIndex + 1);
             }
             else
             {

@@ -21,6 +21,7 @@ namespace RegexFindAndReplace
 		private Regex		 replaceAllRegex;
 		private string		 replaceAllPattern;
 		private string		 fileSource;
+		private string		 replaceAllFilePath;
 		private int			replacementCountForCurrentFile;
 		private bool		showReplaceAllOutput;
 		private int			matchContextBeforeLineCount;
@@ -537,6 +538,7 @@ namespace RegexFindAndReplace
 				using ( StreamReader streamReader = new StreamReader( filename ) )
 				{
 					fileSource = streamReader.ReadToEnd();
+					replaceAllFilePath = filename;
 					enc = streamReader.CurrentEncoding;
 					fileCount++;
 				}
@@ -648,10 +650,11 @@ namespace RegexFindAndReplace
 				{
 					if ( displayOnlyFileNames )
 					{
-						// currentFilePath is not set by ReplaceAll's file iteration, so this
-						// prints whatever path the step-by-step traversal last left in it. The
-						// file name is also printed once per match, not once per file.
-						outputWindowPane.OutputString( String.Format( "  {0}{1}", currentFilePath, Environment.NewLine ) );
+						// The file's path is printed with its first replacement only.
+						if ( replacementCountForCurrentFile == 1 )
+						{
+							outputWindowPane.OutputString( String.Format( "  {0}{1}", replaceAllFilePath, Environment.NewLine ) );
+						}
 					}
 					else
 					{
@@ -664,7 +667,7 @@ namespace RegexFindAndReplace
 							extraNewLine = Environment.NewLine;
 						}
 
-						outputWindowPane.OutputString( String.Format( "  {0}({1}):{2}{3}", currentFilePath, startingLineNumber, extraNewLine, replacementString ) );
+						outputWindowPane.OutputString( String.Format( "  {0}({1}):{2}{3}{4}", replaceAllFilePath, startingLineNumber, extraNewLine, replacementString, Environment.NewLine ) );
 					}
 				}
 				catch ( Exception ex )

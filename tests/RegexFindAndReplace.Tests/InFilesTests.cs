@@ -112,13 +112,16 @@ namespace RegexFindAndReplace.Tests
 				string alpha = Path.Combine( session.Folder, "sln", "Alpha" );
 
 				session.Mode( "findAndReplaceInFilesToolStripMenuItem" );
-				session.Find( "cat\\d", alpha );
+				session.Find( "cat\\d?", alpha );
 				session.Get<NumericUpDown>( "matchContextBeforeNumericUpDown" ).Value = 1;
 				session.Click( "findAllButton" );
 
-				Assert.Contains( "Find all \"cat\\d\", \"" + alpha + "\", \"*.*\"", session.Output );
-				Assert.Contains( "  " + Path.Combine( alpha, "a.cs" ) + "(3):\nint dog = 2;\nint cat2 = 3;", session.Output );
-				Assert.Contains( "  Matches:    1   Matching files:    1   Total files searched:    3", session.Output );
+				// A match on a file's first line keeps its line end, so the next entry starts a line.
+				Assert.Equal( "Find all \"cat\\d?\", \"" + alpha + "\", \"*.*\"\n"
+						+ "  " + Path.Combine( alpha, "a.cs" ) + "(1):int cat = 1;\n"
+						+ "  " + Path.Combine( alpha, "a.cs" ) + "(3):\nint dog = 2;\nint cat2 = 3;\n"
+						+ "  " + Path.Combine( alpha, "sub", "c.cs" ) + "(1):// cat\n"
+						+ "  Matches:    3   Matching files:    2   Total files searched:    3", session.Output );
 
 				session.Get<RichTextBox>( "regexTextBox" ).Text = "cat";
 				session.Get<CheckBox>( "displayFileNamesCheckBox" ).Checked = true;
@@ -145,8 +148,19 @@ namespace RegexFindAndReplace.Tests
 				Assert.Null( session.Ide.FindDocument( Path.Combine( alpha, "a.cs" ) ) );
 				Assert.Equal( "// cow\n", session.Editor( "sln/Alpha/sub/c.cs" ).Text );
 				Assert.Equal( "// cat\n", File.ReadAllText( Path.Combine( alpha, "sub", "c.cs" ) ) );
-				Assert.Contains( "Replace all \"cat\", \"cow\", \"" + alpha + "\", \"*.*\"", session.Output );
-				Assert.EndsWith( "  Total replaced:    3   Matching files:    2   Total files searched:    3", session.Output );
+				Assert.Equal( "Replace all \"cat\", \"cow\", \"" + alpha + "\", \"*.*\"\n"
+						+ "  " + Path.Combine( alpha, "a.cs" ) + "(1):int cow = 1;\n"
+						+ "  " + Path.Combine( alpha, "a.cs" ) + "(3):int cow2 = 3;\n"
+						+ "  " + Path.Combine( alpha, "sub", "c.cs" ) + "(1):// cow\n"
+						+ "  Total replaced:    3   Matching files:    2   Total files searched:    3", session.Output );
+
+				// With names only, a changed file's path stands once, however many replacements it had.
+				session.Find( "cow", alpha );
+				session.Get<TextBox>( "replacementTextBox" ).Text = "cat";
+				session.Get<CheckBox>( "displayFileNamesCheckBox" ).Checked = true;
+				session.Click( "replaceAllButton" );
+
+				Assert.EndsWith( "\"\n  " + Path.Combine( alpha, "a.cs" ) + "\n  Matching files:    1   Total files searched:    3", session.Output );
 			}
 		}
 	}
