@@ -1316,11 +1316,13 @@ namespace RegexFindAndReplace
 			{
 				this.findNextButton.Enabled = false;
 				this.replaceButton.Enabled = false;
+				this.findAllButton.Enabled = false;
 			}
 			else
 			{
 				this.findNextButton.Enabled = true;
 				this.replaceButton.Enabled = true;
+				this.findAllButton.Enabled = true;
 			}
 
 			this.UpdateConditionallyOptionalControls();

@@ -22,6 +22,7 @@ namespace RegexFindAndReplace
 		private string		 replaceAllPattern;
 		private string		 fileSource;
 		private string		 replaceAllFilePath;
+		private int			 replaceAllLineOffset;
 		private int			replacementCountForCurrentFile;
 		private bool		showReplaceAllOutput;
 		private int			matchContextBeforeLineCount;
@@ -303,10 +304,20 @@ namespace RegexFindAndReplace
 			else if ( replace && ( scope is TextSelection ) )
 			{
 				// Only the selected text is replaced, through the editor, with the same expansion
-				// as ReplaceAllInFile; the new text stays selected.
+				// as ReplaceAllInFile; the new text stays selected. The selection's document is
+				// the one file searched, and the output numbers the document's lines.
 				fileSource = ( ( TextSelection )scope ).Text;
+				replaceAllFilePath = ( ( TextSelection )scope ).Parent.Parent.FullName;
+				replaceAllLineOffset = ( ( TextSelection )scope ).TopPoint.Line - 1;
+				fileCount++;
 				replaceAllRegex = new Regex( pattern, regexOptions );
+				replacementCountForCurrentFile = 0;
 				( ( TextSelection )scope ).Insert( replaceAllRegex.Replace( fileSource, ReplaceAllMatchEvaluator ), ( int )vsInsertFlags.vsInsertFlagsContainNewText );
+				if ( replacementCountForCurrentFile > 0 )
+				{
+					matchedFileCount++;
+				}
+				replaceAllLineOffset = 0;
 			}
 			else if ( File.Exists( scope.ToString() ) )
 			{
@@ -658,7 +669,7 @@ namespace RegexFindAndReplace
 					}
 					else
 					{
-						int startingLineNumber = MatchContextUtils.GetLineCount( fileSource, match.Index );
+						int startingLineNumber = MatchContextUtils.GetLineCount( fileSource, match.Index ) + replaceAllLineOffset;
 						string replacementString = MatchContextUtils.GetReplacementContextString( fileSource, match.Index, match.Index + match.Length, result, matchContextBeforeLineCount, matchContextAfterLineCount );
 
 						string extraNewLine = "";

@@ -53,7 +53,12 @@ namespace VisualStudio
 
 		public EditorSelection Selection
 		{
-			get { return new EditorSelection( Editor ); }
+			get { return new EditorSelection( this ); }
+		}
+
+		public EditorDocument Parent
+		{
+			get { return this; }
 		}
 
 		public EditorPoint StartPoint
@@ -74,12 +79,19 @@ namespace VisualStudio
 	/// </summary>
 	public class EditorSelection : ComObject
 	{
-		private readonly TextBox	editor;
+		private readonly EditorDocument	document;
+		private readonly TextBox		editor;
 
-		public EditorSelection( TextBox editor )
+		public EditorSelection( EditorDocument document )
 			: base( typeof( TextSelection ) )
 		{
-			this.editor = editor;
+			this.document = document;
+			this.editor = document.Editor;
+		}
+
+		public EditorDocument Parent
+		{
+			get { return document; }
 		}
 
 		public string Text
@@ -196,6 +208,11 @@ namespace VisualStudio
 		public int AbsoluteCharOffset
 		{
 			get { return index + 1; }
+		}
+
+		public int Line
+		{
+			get { return editor.Text.Substring( 0, index ).Split( '\n' ).Length; }
 		}
 
 		public EditorPoint CreateEditPoint()

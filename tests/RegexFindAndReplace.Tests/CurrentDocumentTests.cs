@@ -96,7 +96,7 @@ namespace RegexFindAndReplace.Tests
 		{
 			using ( Session session = new Session() )
 			{
-				session.Write( "doc.txt", "cat cat cat" );
+				string doc = session.Write( "doc.txt", "cat cat cat\ncat two cat\n" );
 				session.Start( "doc.txt" );
 				session.Editor( "doc.txt" ).Select( 4, 7 );
 				session.OpenDialog();
@@ -106,8 +106,26 @@ namespace RegexFindAndReplace.Tests
 				session.Get<TextBox>( "replacementTextBox" ).Text = "d$1g";
 				session.Click( "replaceAllButton" );
 
-				Assert.Equal( "cat dag dag", session.Editor( "doc.txt" ).Text );
-				Assert.Equal( "cat cat cat", System.IO.File.ReadAllText( System.IO.Path.Combine( session.Folder, "doc.txt" ) ) );
+				Assert.Equal( "cat dag dag\ncat two cat\n", session.Editor( "doc.txt" ).Text );
+				Assert.Equal( "cat cat cat\ncat two cat\n", System.IO.File.ReadAllText( doc ) );
+
+				// Find All has no selection search, so the Selection scope disables it.
+				session.Mode( "findAndReplaceInFilesToolStripMenuItem" );
+				session.Find( "c(a)t", "Selection" );
+				Assert.False( session.Get<Button>( "findAllButton" ).Enabled );
+				session.Find( "c(a)t", "Current Document" );
+				Assert.True( session.Get<Button>( "findAllButton" ).Enabled );
+
+				// In Replace in Files, the output names the selection's document and its lines.
+				session.Mode( "regexReplaceInFilesToolStripMenuItem" );
+				session.Editor( "doc.txt" ).Select( 12, 11 );
+				session.Find( "c(a)t", "Selection" );
+				session.Get<TextBox>( "replacementTextBox" ).Text = "f$1n";
+				session.Click( "replaceAllButton" );
+
+				Assert.Equal( "cat dag dag\nfan two fan\n", session.Editor( "doc.txt" ).Text );
+				Assert.EndsWith( "\n  " + doc + "(2):fan two cat\n  " + doc + "(2):cat two fan\n"
+						+ "  Total replaced:    2   Matching files:    1   Total files searched:    1", session.Output );
 			}
 		}
 	}
