@@ -165,8 +165,8 @@ namespace RegexFindAndReplace
 			string selectedLookInItem = settingsCache.GetCachedSetting("SelectedLookIn", "Current Project");
 			// A saved folder path is restored only in the in-files modes. The standard mode does
 			// not accept a folder as its scope.
-			if (this.lookInComboBox.Items.Contains(selectedLookInItem)
-				|| (Directory.Exists(selectedLookInItem) && this.findAndReplaceTypeButton.Text != "Regex Find and Replace"))
+			if (this.lookInComboBox.Text != "Selection" && (this.lookInComboBox.Items.Contains(selectedLookInItem)
+				|| (Directory.Exists(selectedLookInItem) && this.findAndReplaceTypeButton.Text != "Regex Find and Replace")))
 			{
 				this.lookInComboBox.Text = selectedLookInItem;
 

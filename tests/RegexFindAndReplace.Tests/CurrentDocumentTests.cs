@@ -96,17 +96,20 @@ namespace RegexFindAndReplace.Tests
 		{
 			using ( Session session = new Session() )
 			{
-				string doc = session.Write( "doc.txt", "cat cat cat\ncat two cat\n" );
-				session.Start( "doc.txt" );
-				session.Editor( "doc.txt" ).Select( 4, 7 );
+				string doc = session.Write( "sln/Proj/doc.txt", "cat cat cat\ncat two cat\n" );
+				session.Start( "sln", "sln/Proj/doc.txt" );
+				session.Editor( "sln/Proj/doc.txt" ).Select( 4, 7 );
 				session.OpenDialog();
 
+				// A selection wins over the saved Look in, and there only Replace All stays enabled.
 				Assert.Equal( "Selection", session.Get<ComboBox>( "lookInComboBox" ).Text );
+				Assert.False( session.Get<Button>( "findNextButton" ).Enabled );
+				Assert.False( session.Get<Button>( "replaceButton" ).Enabled );
 				session.Get<RichTextBox>( "regexTextBox" ).Text = "c(a)t";
 				session.Get<TextBox>( "replacementTextBox" ).Text = "d$1g";
 				session.Click( "replaceAllButton" );
 
-				Assert.Equal( "cat dag dag\ncat two cat\n", session.Editor( "doc.txt" ).Text );
+				Assert.Equal( "cat dag dag\ncat two cat\n", session.Editor( "sln/Proj/doc.txt" ).Text );
 				Assert.Equal( "cat cat cat\ncat two cat\n", System.IO.File.ReadAllText( doc ) );
 
 				// Find All has no selection search, so the Selection scope disables it.
@@ -118,12 +121,12 @@ namespace RegexFindAndReplace.Tests
 
 				// In Replace in Files, the output names the selection's document and its lines.
 				session.Mode( "regexReplaceInFilesToolStripMenuItem" );
-				session.Editor( "doc.txt" ).Select( 12, 11 );
+				session.Editor( "sln/Proj/doc.txt" ).Select( 12, 11 );
 				session.Find( "c(a)t", "Selection" );
 				session.Get<TextBox>( "replacementTextBox" ).Text = "f$1n";
 				session.Click( "replaceAllButton" );
 
-				Assert.Equal( "cat dag dag\nfan two fan\n", session.Editor( "doc.txt" ).Text );
+				Assert.Equal( "cat dag dag\nfan two fan\n", session.Editor( "sln/Proj/doc.txt" ).Text );
 				Assert.EndsWith( "\n  " + doc + "(2):fan two cat\n  " + doc + "(2):cat two fan\n"
 						+ "  Total replaced:    2   Matching files:    1   Total files searched:    1", session.Output );
 			}
