@@ -208,7 +208,11 @@ namespace RegexFindAndReplace
 			{
 				settingsCache.CacheSetting("SelectedLookIn", this.lookInComboBox.Text);
 			}
-			settingsCache.CacheSetting("IncludeSubDirectories", this.includeSubDirectoriesCheckBox.Checked.ToString());
+			// A disabled box holds the value forced for a non-folder scope, not the user's choice.
+			if (this.includeSubDirectoriesCheckBox.Enabled)
+			{
+				settingsCache.CacheSetting("IncludeSubDirectories", this.includeSubDirectoriesCheckBox.Checked.ToString());
+			}
 			settingsCache.CacheSetting("RegexOptions", ((int)GetRegexOptions()).ToString());
 			if (this.fileTypesComboBox.Text != string.Empty)
 			{
@@ -333,13 +337,13 @@ namespace RegexFindAndReplace
 			if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect | DrawItemState.Selected)
 				|| e.State == DrawItemState.Selected)
 			{
-				e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
-				e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), comboBox.Font, new SolidBrush(SystemColors.HighlightText), new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
+				e.Graphics.FillRectangle(SystemBrushes.Highlight, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+				e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), comboBox.Font, SystemBrushes.HighlightText, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
 			}
 			else
 			{
-				e.Graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
-				e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), comboBox.Font, new SolidBrush(Color.Black), new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
+				e.Graphics.FillRectangle(Brushes.White, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+				e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), comboBox.Font, Brushes.Black, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
 			}
 		}
 		#endregion
@@ -561,9 +565,10 @@ namespace RegexFindAndReplace
 			#endregion
 
 			this.regexTextBox.Focus();
-			// The stored start is updated too, so a later Closing handler restores the caret to
-			// the new place.
+			// The stored start and length are updated too, so a later Closing handler restores the
+			// bare caret to the new place.
 			this.regexSelectionStart = this.regexTextBox.SelectionStart = newCaretPosition;
+			this.regexSelectionLength = 0;
 		}
 		#endregion
 
@@ -663,9 +668,10 @@ namespace RegexFindAndReplace
 		#region Regex and Replacment Help Context Menus Utility Methods
 		private void FindCapturedSubExpressions()
 		{
-			// look for unescaped left parenthesis '('
+			// look for unescaped left parenthesis '('; one followed by '?' captures nothing (a
+			// lookaround, an atomic group, "(?:" and the like) unless a group name follows
 
-			Regex findAllCaptures = new Regex(@"^\((?!\?:)(\?<(?<Name>\w+)>)?(?>[^()]+|\((?<Depth>)|\)(?<-Depth>))*(?(Depth)(?!))\)");
+			Regex findAllCaptures = new Regex(@"^\((?!\?(?![<']\w))(\?<(?<Name>\w+)>)?(?>[^()]+|\((?<Depth>)|\)(?<-Depth>))*(?(Depth)(?!))\)");
 			int capturedSubExpressionCount = 1;
 
 			// This also trims the replacement menu back to its three fixed items, so stale capture
@@ -911,7 +917,7 @@ namespace RegexFindAndReplace
 					this.stopButton.Visible = this.stopButton.Enabled = true;
 					// Every top-level control except Stop is disabled while FindAll runs, then all
 					// are enabled again. This keeps the form from being used mid-run. If FindAll
-					// throws, the catch does not re-enable them.
+					// throws, the finally block still re-enables them.
 					foreach (Control control in this.Controls)
 					{
 						if (control != this.stopButton)
@@ -922,12 +928,6 @@ namespace RegexFindAndReplace
 
 					multipleFinderAndReplacer.FindAll(this.GetProcessAllScope());
 
-					foreach (Control control in this.Controls)
-					{
-						control.Enabled = true;
-					}
-					this.stopButton.Visible = this.stopButton.Enabled = false;
-
 					// Results are written to the Output window, so it is shown when the run ends.
 					this.applicationObject.DTE.Windows.Item(EnvDTE.Constants.vsWindowKindOutput).Visible = true;
 				}
@@ -937,6 +937,12 @@ namespace RegexFindAndReplace
 				}
 				finally
 				{
+					foreach (Control control in this.Controls)
+					{
+						control.Enabled = true;
+					}
+					this.stopButton.Visible = this.stopButton.Enabled = false;
+
 					UpdateOptionsFromCache(this.regexComboBox, PatternType.Regex);
 				}
 			}
@@ -998,11 +1004,6 @@ namespace RegexFindAndReplace
 					}
 					// The last argument is true only in "Regex Replace in Files" mode.
 					multipleFinderAndReplacer.ReplaceAll(this.GetProcessAllScope(), this.replacementTextBox.Text, this.findAndReplaceTypeButton.Text == "Regex Replace in Files");
-					foreach (Control control in this.Controls)
-					{
-						control.Enabled = true;
-					}
-					this.stopButton.Visible = this.stopButton.Enabled = false;
 
 					this.applicationObject.DTE.Windows.Item(EnvDTE.Constants.vsWindowKindOutput).Visible = true;
 				}
@@ -1012,6 +1013,12 @@ namespace RegexFindAndReplace
 				}
 				finally
 				{
+					foreach (Control control in this.Controls)
+					{
+						control.Enabled = true;
+					}
+					this.stopButton.Visible = this.stopButton.Enabled = false;
+
 					UpdateOptionsFromCache(this.replacementComboBox, PatternType.Replacement);
 				}
 			}
@@ -1346,8 +1353,11 @@ namespace RegexFindAndReplace
 					this.fileTypesComboBox.Enabled = true;
 					this.fileTypesPanel.Visible = true;
 					// Restores the user's saved sub-directory choice when a folder is the scope
-					// again.
-					this.includeSubDirectoriesCheckBox.Checked = bool.Parse(settingsCache.GetCachedSetting("IncludeSubDirectories", "true"));
+					// again, that is while the box still holds the forced value.
+					if (!this.includeSubDirectoriesCheckBox.Enabled)
+					{
+						this.includeSubDirectoriesCheckBox.Checked = bool.Parse(settingsCache.GetCachedSetting("IncludeSubDirectories", "true"));
+					}
 					this.includeSubDirectoriesCheckBox.Enabled = true;
 
 					this.regexOptionsPanel.Top = this.includeSubDirectoriesPanel.Bottom;
@@ -1360,8 +1370,13 @@ namespace RegexFindAndReplace
 					this.fileTypesComboBox.Enabled = false;
 					this.fileTypesPanel.Visible = false;
 					// The user's choice is saved before the box is forced on and disabled for
-					// non-folder scopes, so switching back to a folder restores it.
-					this.settingsCache.CacheSetting("IncludeSubDirectories", this.includeSubDirectoriesCheckBox.Checked.ToString());
+					// non-folder scopes, so switching back to a folder restores it. Before the dialog
+					// has loaded, the box holds the designer's value, and once disabled, the forced
+					// one; neither is saved.
+					if (this.IsHandleCreated && this.includeSubDirectoriesCheckBox.Enabled)
+					{
+						this.settingsCache.CacheSetting("IncludeSubDirectories", this.includeSubDirectoriesCheckBox.Checked.ToString());
+					}
 					this.includeSubDirectoriesCheckBox.Checked = true;
 					this.includeSubDirectoriesCheckBox.Enabled = false;
 

@@ -211,7 +211,7 @@ namespace RegexFindAndReplace
                 // gives 3, not 0.
                 if (absolutePosition == lastNewLinePosition)
                 {
-                    lastNewLinePosition = source.LastIndexOf(NEW_LINE_CHARACTOR, absolutePosition - 1);
+                    lastNewLinePosition = (absolutePosition > 0) ? source.LastIndexOf(NEW_LINE_CHARACTOR, absolutePosition - 1) : -1;
                 }
                 positionInLine = absolutePosition - lastNewLinePosition;
             }

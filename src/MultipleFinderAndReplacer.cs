@@ -246,8 +246,9 @@ namespace RegexFindAndReplace
 		private void FindAndReplaceAllInFiles( string directory, bool replace )
 		{
 			// fileTypes is split on ';' into Directory.GetFiles search patterns. A file matched by
-			// more than one pattern is processed once for each.
+			// more than one pattern is processed for the first of them only.
 			string[]	extensions = fileTypes.Split( ';' );
+			List<string>	processedFiles = new List<string>();
 			string[]	files;
 			string[]	subDirs;
 			string		extension;
@@ -268,6 +269,10 @@ namespace RegexFindAndReplace
 					// again.
 					if ( continueProcessing == false )
 						break;
+
+					if ( processedFiles.Contains( file ) )
+						continue;
+					processedFiles.Add( file );
 
 					if ( replace == true )
 						ReplaceAllInFile( file );
@@ -552,6 +557,14 @@ namespace RegexFindAndReplace
 					replaceAllFilePath = filename;
 					enc = streamReader.CurrentEncoding;
 					fileCount++;
+				}
+
+				// An open document's buffer may hold edits not yet saved, and it is that text
+				// that is replaced and put back in the buffer.
+				if ( applicationObject.ItemOperations.IsFileOpen( filename, Constants.vsViewKindAny ) )
+				{
+					TextDocument textDocument = ( TextDocument )applicationObject.Documents.Item( filename ).Object( "TextDocument" );
+					fileSource = textDocument.StartPoint.CreateEditPoint().GetText( textDocument.EndPoint );
 				}
 
 				// The regex and the file text live in fields because ReplaceAllMatchEvaluator
@@ -848,6 +861,16 @@ namespace RegexFindAndReplace
 								{
 									processAgain = true;
 								}
+							}
+						}
+						else
+						{
+							// A queued file or folder deleted since it was queued is dropped.
+							itemsToProcess.Pop();
+							if ( itemsToProcess.Count > 0 )
+							{
+								item = itemsToProcess.Peek();
+								processAgain = true;
 							}
 						}
 					}

@@ -171,7 +171,7 @@ namespace VisualStudio
 			if ( document == null )
 			{
 				document = new EditorDocument( Path.GetFullPath( fileName ) );
-				documents.Add( document.Name, document );
+				documents.Add( document.FullName, document );
 				documentTabs.TabPages.Add( document.Tab );
 			}
 

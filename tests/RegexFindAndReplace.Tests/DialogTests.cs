@@ -65,13 +65,15 @@ namespace RegexFindAndReplace.Tests
 				RichTextBox		regex = session.Get<RichTextBox>( "regexTextBox" );
 
 				regex.Text = "abcdef";
-				regex.Select( 3, 0 );
+				regex.Select( 3, 2 );
 				session.Click( "regexHelpButton" );
 				session.Get<ToolStripMenuItem>( "positiveLookbehindToolStripMenuItem" ).PerformClick();
 				session.Get<ContextMenuStrip>( "regexHelpContextMenuStrip" ).Close();
 
-				Assert.Equal( "abc(?<=)def", regex.Text );
+				// The assertion takes the selection's place, and the menu closes on a bare caret.
+				Assert.Equal( "abc(?<=)f", regex.Text );
 				Assert.Equal( 7, regex.SelectionStart );
+				Assert.Equal( 0, regex.SelectionLength );
 			}
 		}
 
@@ -113,6 +115,8 @@ namespace RegexFindAndReplace.Tests
 				Session.ClickMenuItem( session.Get<ToolStripMenuItem>( "oneOrMoreToolStripMenuItem" ) );
 				Assert.Equal( "(\\w+) (?<word>x)", regex.Text );
 
+				// Lookarounds and atomic groups capture nothing, so they take no number.
+				regex.Text = "(?=.)(?<!b)(?>" + regex.Text + ")";
 				replacement.Text = "<>";
 				replacement.Select( 1, 0 );
 				session.Click( "replacementHelpButton" );
@@ -128,8 +132,8 @@ namespace RegexFindAndReplace.Tests
 		{
 			using ( Session session = new Session() )
 			{
-				session.Write( "doc.txt", "a(b" );
-				session.Start( "doc.txt" );
+				session.Write( "sln/doc.txt", "a(b" );
+				session.Start( "sln", "sln/doc.txt" );
 				session.OpenDialog();
 				session.Find( "a(b", "Current Document" );
 				session.Get<TextBox>( "replacementTextBox" ).Text = "x";
@@ -137,8 +141,19 @@ namespace RegexFindAndReplace.Tests
 				string message = session.AnswerMessageBox( () => session.Click( "replaceAllButton" ) );
 
 				Assert.Contains( "a(b", message );
-				Assert.Equal( "a(b", session.Editor( "doc.txt" ).Text );
+				Assert.Equal( "a(b", session.Editor( "sln/doc.txt" ).Text );
 				Assert.Empty( session.Get<ComboBox>( "regexComboBox" ).Items );
+
+				// A solution with no project has no current project to search; that is reported,
+				// and the dialog is usable again afterwards.
+				session.Find( "b", "Current Project" );
+				Assert.NotNull( session.AnswerMessageBox( () => session.Click( "replaceAllButton" ) ) );
+				Assert.True( session.Get<Panel>( "standardButtonsPanel" ).Enabled );
+
+				session.Mode( "findAndReplaceInFilesToolStripMenuItem" );
+				session.Find( "b", "Current Project" );
+				Assert.NotNull( session.AnswerMessageBox( () => session.Click( "findAllButton" ) ) );
+				Assert.True( session.Get<Panel>( "findAllButtonPanel" ).Enabled );
 			}
 		}
 	}

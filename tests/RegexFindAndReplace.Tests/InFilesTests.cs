@@ -36,6 +36,9 @@ namespace RegexFindAndReplace.Tests
 				session.Click( "findNextButton" );
 				Assert.Equal( "a.cs", session.ActiveName );
 				Assert.Equal( 4, session.Ide.ActiveDocument.Editor.SelectionStart );
+
+				// A queued file deleted meanwhile is passed over.
+				File.Delete( Path.Combine( session.Folder, "sln", "Alpha", "b.cs" ) );
 				session.Click( "findNextButton" );
 				Assert.Equal( 30, session.Ide.ActiveDocument.Editor.SelectionStart );
 				session.Click( "findNextButton" );
@@ -142,11 +145,13 @@ namespace RegexFindAndReplace.Tests
 				session.Mode( "regexReplaceInFilesToolStripMenuItem" );
 				session.Find( "cat", alpha );
 				session.Get<TextBox>( "replacementTextBox" ).Text = "cow";
+				// An open document is replaced as it stands in the editor, edits not yet saved and all.
+				session.Editor( "sln/Alpha/sub/c.cs" ).Text += "// edited\n";
 				session.Click( "replaceAllButton" );
 
 				Assert.Equal( "int cow = 1;\nint dog = 2;\nint cow2 = 3;\n", File.ReadAllText( Path.Combine( alpha, "a.cs" ) ) );
 				Assert.Null( session.Ide.FindDocument( Path.Combine( alpha, "a.cs" ) ) );
-				Assert.Equal( "// cow\n", session.Editor( "sln/Alpha/sub/c.cs" ).Text );
+				Assert.Equal( "// cow\n// edited\n", session.Editor( "sln/Alpha/sub/c.cs" ).Text );
 				Assert.Equal( "// cat\n", File.ReadAllText( Path.Combine( alpha, "sub", "c.cs" ) ) );
 				Assert.Equal( "Replace all \"cat\", \"cow\", \"" + alpha + "\", \"*.*\"\n"
 						+ "  " + Path.Combine( alpha, "a.cs" ) + "(1):int cow = 1;\n"
@@ -154,13 +159,16 @@ namespace RegexFindAndReplace.Tests
 						+ "  " + Path.Combine( alpha, "sub", "c.cs" ) + "(1):// cow\n"
 						+ "  Total replaced:    3   Matching files:    2   Total files searched:    3", session.Output );
 
-				// With names only, a changed file's path stands once, however many replacements it had.
+				// With names only, a changed file's path stands once, however many replacements it had;
+				// a file that two of the file types take is searched once.
 				session.Find( "cow", alpha );
 				session.Get<TextBox>( "replacementTextBox" ).Text = "cat";
 				session.Get<CheckBox>( "displayFileNamesCheckBox" ).Checked = true;
+				session.Get<ComboBox>( "fileTypesComboBox" ).Text = "*.cs;a.*";
 				session.Click( "replaceAllButton" );
 
-				Assert.EndsWith( "\"\n  " + Path.Combine( alpha, "a.cs" ) + "\n  Matching files:    1   Total files searched:    3", session.Output );
+				Assert.EndsWith( "\"\n  " + Path.Combine( alpha, "a.cs" ) + "\n  " + Path.Combine( alpha, "sub", "c.cs" )
+						+ "\n  Matching files:    2   Total files searched:    3", session.Output );
 			}
 		}
 	}
