@@ -162,7 +162,7 @@ namespace RegexFindAndReplace
 			return ( activeDocument != null ) ? activeDocument.Object( "TextDocument" ) as TextDocument : null;
 		}
 
-		private string GetText( TextDocument textDocument )
+		internal static string GetText( TextDocument textDocument )
 		{
 			return textDocument.StartPoint.CreateEditPoint().GetText( textDocument.EndPoint );
 		}

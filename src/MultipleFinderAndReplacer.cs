@@ -248,7 +248,7 @@ namespace RegexFindAndReplace
 			// fileTypes is split on ';' into Directory.GetFiles search patterns. A file matched by
 			// more than one pattern is processed for the first of them only.
 			string[]	extensions = fileTypes.Split( ';' );
-			List<string>	processedFiles = new List<string>();
+			HashSet<string>	processedFiles = new HashSet<string>();
 			string[]	files;
 			string[]	subDirs;
 			string		extension;
@@ -270,9 +270,8 @@ namespace RegexFindAndReplace
 					if ( continueProcessing == false )
 						break;
 
-					if ( processedFiles.Contains( file ) )
+					if ( !processedFiles.Add( file ) )
 						continue;
-					processedFiles.Add( file );
 
 					if ( replace == true )
 						ReplaceAllInFile( file );
@@ -564,7 +563,7 @@ namespace RegexFindAndReplace
 				if ( applicationObject.ItemOperations.IsFileOpen( filename, Constants.vsViewKindAny ) )
 				{
 					TextDocument textDocument = ( TextDocument )applicationObject.Documents.Item( filename ).Object( "TextDocument" );
-					fileSource = textDocument.StartPoint.CreateEditPoint().GetText( textDocument.EndPoint );
+					fileSource = FinderAndReplacer.GetText( textDocument );
 				}
 
 				// The regex and the file text live in fields because ReplaceAllMatchEvaluator
