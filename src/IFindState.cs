@@ -7,13 +7,4 @@ namespace RegexFindAndReplace
 		/// </summary>
 		void FindNext( FinderAndReplacer finderAndReplacer );
 	}
-
-	public enum PatternType
-	{
-		/// <summary>
-		/// Explicit values keep numbering fixed if this is stored.
-		/// </summary>
-		Regex = 0,
-		Replacement = 1,
-	}
 }
