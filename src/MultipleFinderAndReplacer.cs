@@ -426,7 +426,7 @@ namespace RegexFindAndReplace
 								FindAllInFile( projectFileName );
 						}
 					}
-					else if ( projectItem.Kind == "{66A26722-8FB5-11D2-AA7E-00C04F688DDE}" )
+					else if ( projectItem.Kind == Constants.vsProjectItemKindSolutionItems )
 					{
 						if ( projectItem.SubProject != null )
 						{
@@ -585,7 +585,7 @@ namespace RegexFindAndReplace
 						try
 						{
 							EnvDTE.Window win =
-									applicationObject.ItemOperations.OpenFile( filename, "{7651A703-06E5-11D1-8EBD-00A0C90F26EA}" );
+									applicationObject.ItemOperations.OpenFile( filename, Constants.vsViewKindTextView );
 
 							if ( win != null )
 							{
@@ -944,7 +944,7 @@ namespace RegexFindAndReplace
 						{
 							try
 							{
-								win = applicationObject.ItemOperations.OpenFile( currentFilePath, "{7651A703-06E5-11D1-8EBD-00A0C90F26EA}" );
+								win = applicationObject.ItemOperations.OpenFile( currentFilePath, Constants.vsViewKindTextView );
 								if ( win != null )
 								{
 									finderAndReplacer.MoveToStartInTextWindow();
@@ -976,11 +976,11 @@ namespace RegexFindAndReplace
 						// is reopened before matching continues in it.
 						if ( result && !processAgain )
 						{
-							if ( !applicationObject.ItemOperations.IsFileOpen( currentFilePath, "{7651A703-06E5-11D1-8EBD-00A0C90F26EA}" ) )
+							if ( !applicationObject.ItemOperations.IsFileOpen( currentFilePath, Constants.vsViewKindTextView ) )
 							{
 								try
 								{
-									win = applicationObject.ItemOperations.OpenFile( currentFilePath, "{7651A703-06E5-11D1-8EBD-00A0C90F26EA}" );
+									win = applicationObject.ItemOperations.OpenFile( currentFilePath, Constants.vsViewKindTextView );
 									if ( win != null )
 									{
 										finderAndReplacer.MoveToStartInTextWindow();
