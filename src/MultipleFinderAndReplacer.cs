@@ -251,19 +251,14 @@ namespace RegexFindAndReplace
 			HashSet<string>	processedFiles = new HashSet<string>();
 			string[]	files;
 			string[]	subDirs;
-			string		extension;
-			string		file;
-			string		subDir;
 
-			foreach ( string currentExt in extensions )
+			foreach ( string extension in extensions )
 			{
 				// Files in the current folder
-				extension = currentExt;
 				files = Directory.GetFiles( directory, extension );
 
-				foreach ( string currentFile in files )
+				foreach ( string file in files )
 				{
-					file = currentFile;
 					// break exits only the file loop for the current pattern. The remaining
 					// patterns and subfolders are still entered, and each one hits this check
 					// again.
@@ -284,9 +279,8 @@ namespace RegexFindAndReplace
 			if ( includeSubDirectories == true )
 			{
 				subDirs = Directory.GetDirectories( directory );
-				foreach ( string currentDir in subDirs )
+				foreach ( string subDir in subDirs )
 				{
-					subDir = currentDir;
 					FindAndReplaceAllInFiles( subDir, replace );
 				}
 			}
@@ -299,7 +293,6 @@ namespace RegexFindAndReplace
 			int				activeProjectIndex;
 			List<Project>	projectsSegment;
 			List<string>	openFiles;
-			string			openFileName;
 
 			if ( scope is Project )
 			{
@@ -380,9 +373,8 @@ namespace RegexFindAndReplace
 				}
 				openFiles.Sort();
 
-				foreach ( string fileName in openFiles )
+				foreach ( string openFileName in openFiles )
 				{
-					openFileName = fileName;
 					if ( continueProcessing == false )
 						break;
 
@@ -760,12 +752,8 @@ namespace RegexFindAndReplace
 			bool						processAgain;
 			List<string>				filenames, directories;
 			bool						bValidFileOrDirectory;
-			string						extensions;
-			string[]					file_typesArray;
 			string[]					subDirsInCurDir;
-			string						filenameSearch;
 			string[]					filesInDir;
-			string						filePath;
 			Project						project;
 			ProjectItem					innerProjectItem;
 			string						projectItemFilename;
@@ -830,21 +818,13 @@ namespace RegexFindAndReplace
 								}
 							}
 
-							extensions = this.fileTypes;
-							file_typesArray = extensions.Split( ';' );
-							// subDirsInCurDir is reused here to hold the file-type patterns, not
-							// folder names.
-							subDirsInCurDir = file_typesArray;
-							foreach ( string subDir in subDirsInCurDir )
+							foreach ( string fileType in this.fileTypes.Split( ';' ) )
 							{
-								filenameSearch = subDir;
-								filesInDir = Directory.GetFiles( item.ToString(), filenameSearch );
+								filesInDir = Directory.GetFiles( item.ToString(), fileType );
 
 								foreach ( string subFile in filesInDir )
 								{
-									filePath = subFile;
-
-									filenames.Add( filePath );
+									filenames.Add( subFile );
 								}
 							}
 
