@@ -462,7 +462,7 @@ namespace RegexFindAndReplace
 		{
 			string			entireFileSource = String.Empty;
 			int				startingLineNumber;
-			string			replacementString;
+			string			matchContextString;
 			string			extraNewLine;
 
 			// DoEvents keeps the IDE responsive between files, and lets a UI action change
@@ -500,20 +500,20 @@ namespace RegexFindAndReplace
 					foreach ( Match match in matches )
 					{
 						startingLineNumber = MatchContextUtils.GetLineCount( entireFileSource, match.Index );
-						replacementString = MatchContextUtils.GetMatchContextString( entireFileSource, match.Index,
+						matchContextString = MatchContextUtils.GetMatchContextString( entireFileSource, match.Index,
 								match.Index + match.Length, matchContextBeforeLineCount, matchContextAfterLineCount );
 
 						extraNewLine = "";
 						// The extra line break is added only when the context has at least two
 						// newlines, so context spanning several lines starts on its own line after
 						// the "file(line):" prefix.
-						if ( replacementString.IndexOf( '\n' ) < replacementString.LastIndexOf( '\n' ) )
+						if ( matchContextString.IndexOf( '\n' ) < matchContextString.LastIndexOf( '\n' ) )
 						{
 							extraNewLine = Environment.NewLine;
 						}
 
 						outputWindowPane.OutputString( String.Format( "  {0}({1}):{2}{3}", filename,
-								startingLineNumber, extraNewLine, replacementString ) );
+								startingLineNumber, extraNewLine, matchContextString ) );
 					}
 				}
 			}
@@ -751,7 +751,7 @@ namespace RegexFindAndReplace
 			object						item;
 			bool						processAgain;
 			List<string>				filenames, directories;
-			bool						bValidFileOrDirectory;
+			bool						bNewFileReached;
 			string[]					subDirsInCurDir;
 			string[]					filesInDir;
 			Project						project;
@@ -775,7 +775,7 @@ namespace RegexFindAndReplace
 					filenames = new List<string>();
 					directories = new List<string>();
 					processAgain = false;
-					bValidFileOrDirectory = false;
+					bNewFileReached = false;
 
 					if ( item is string )
 					{
@@ -787,7 +787,7 @@ namespace RegexFindAndReplace
 							if ( currentFilePath != item.ToString() )
 							{
 								currentFilePath = item.ToString();
-								bValidFileOrDirectory = true;
+								bNewFileReached = true;
 							}
 							else
 							{
@@ -910,7 +910,7 @@ namespace RegexFindAndReplace
 					// A newly reached file is read in full and tested once with the static
 					// Regex.Match. Only files with at least one match are opened in the text
 					// editor and positioned at the start.
-					if ( bValidFileOrDirectory )
+					if ( bNewFileReached )
 					{
 						fIsFileRegExMatch = false;
 						using ( streamReader = new StreamReader( currentFilePath ) )
