@@ -337,13 +337,13 @@ namespace RegexFindAndReplace
 			if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect | DrawItemState.Selected)
 				|| e.State == DrawItemState.Selected)
 			{
-				e.Graphics.FillRectangle(SystemBrushes.Highlight, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
-				e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), comboBox.Font, SystemBrushes.HighlightText, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
+				e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
+				e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), comboBox.Font, SystemBrushes.HighlightText, e.Bounds, StringFormat.GenericDefault);
 			}
 			else
 			{
-				e.Graphics.FillRectangle(Brushes.White, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
-				e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), comboBox.Font, Brushes.Black, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
+				e.Graphics.FillRectangle(Brushes.White, e.Bounds);
+				e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), comboBox.Font, Brushes.Black, e.Bounds, StringFormat.GenericDefault);
 			}
 		}
 		#endregion
@@ -1168,7 +1168,7 @@ namespace RegexFindAndReplace
 							// D, A, B.
 							items.Sort();
 
-							if (items.Contains((this.applicationObject.ActiveDocument.FullName)))
+							if (items.Contains(this.applicationObject.ActiveDocument.FullName))
 							{
 								int activeDocumentIndex = items.IndexOf(this.applicationObject.ActiveDocument.FullName);
 								List<string> range = items.GetRange(activeDocumentIndex, items.Count - activeDocumentIndex);
@@ -1303,9 +1303,9 @@ namespace RegexFindAndReplace
 			this.cultureInvariantCheckBox.Checked = (regexOptions & RegexOptions.CultureInvariant) == RegexOptions.CultureInvariant;
 		}
 
-		private void UpdateOptionsFromCache(ComboBox comboBox, PatternType regexType)
+		private void UpdateOptionsFromCache(ComboBox comboBox, PatternType patternType)
 		{
-			List<string> cachedPatterns = this.settingsCache.GetCachedPatterns(regexType);
+			List<string> cachedPatterns = this.settingsCache.GetCachedPatterns(patternType);
 
 			comboBox.Items.Clear();
 
