@@ -415,9 +415,9 @@ namespace RegexFindAndReplace
 			int newCaretPosition = this.regexSelectionStart;
 
 			#region Define balancing groups strings
-			string balancingGroupsOnelineMinified = @"<Start>(?>[^<Start><End>]+|<Start>(?<Depth>)|<End>(?<-Depth>))*(?(Depth)(?!))<End>";
+			string balancingGroupsOneline = @"<Start>(?>[^<Start><End>]+|<Start>(?<Depth>)|<End>(?<-Depth>))*(?(Depth)(?!))<End>";
 
-			string balancingGroupsMultilineMinified = @"<Start>
+			string balancingGroupsMultiline = @"<Start>
   (?>
     [^<Start><End>]+
   |
@@ -530,11 +530,11 @@ namespace RegexFindAndReplace
 					// With IgnorePatternWhitespace on, the multi-line layout is inserted, because
 					// its spaces and line breaks are ignored. Without the option they would have
 					// to match literally, so the one-line form is used.
-					nestedBraces = balancingGroupsMultilineMinified.Replace("<Start>", "{").Replace("<End>", "}");
+					nestedBraces = balancingGroupsMultiline.Replace("<Start>", "{").Replace("<End>", "}");
 				}
 				else
 				{
-					nestedBraces = balancingGroupsOnelineMinified.Replace("<Start>", "{").Replace("<End>", "}");
+					nestedBraces = balancingGroupsOneline.Replace("<Start>", "{").Replace("<End>", "}");
 				}
 
 				this.regexTextBox.SelectedText = nestedBraces;
@@ -546,11 +546,11 @@ namespace RegexFindAndReplace
 				string nestedParentheses = string.Empty;
 				if (this.ignoreWhitespaceCheckBox.Checked)
 				{
-					nestedParentheses = balancingGroupsMultilineMinified.Replace("<Start>", @"\(").Replace("<End>", @"\)");
+					nestedParentheses = balancingGroupsMultiline.Replace("<Start>", @"\(").Replace("<End>", @"\)");
 				}
 				else
 				{
-					nestedParentheses = balancingGroupsOnelineMinified.Replace("<Start>", @"\(").Replace("<End>", @"\)");
+					nestedParentheses = balancingGroupsOneline.Replace("<Start>", @"\(").Replace("<End>", @"\)");
 				}
 
 				this.regexTextBox.SelectedText = nestedParentheses;
